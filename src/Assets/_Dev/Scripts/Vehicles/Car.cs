@@ -64,9 +64,9 @@ namespace Rentetor.MetalSlug.Vehicules
                 layer.Clear();
             }
 
-            foreach (var layer2 in _passengers)
+            foreach (var layer in _passengers)
             {
-                layer2.layer.Clear();
+                layer.layer.Clear();
             }
         }
 
