@@ -20,11 +20,9 @@ namespace Rentetor.MetalSlug.Vehicles
                 //Description
                 var modifiersDescription = _modifiersDescriptor.GetDescription(modifiers, _modsSeparator).Description;
 
-                var replace = _format
-                    .Replace(oldValue: "[VEHICLES]", vehiclesDescription)
-                    .Replace(oldValue: "[MODS]", modifiersDescription);
-
-                description = new AbilityDescription(replace);
+                description = new AbilityDescription(_format
+                    .Replace("[VEHICLES]", vehiclesDescription)
+                    .Replace("[MODS]", modifiersDescription));
 
                 return true;
             }
@@ -35,9 +33,9 @@ namespace Rentetor.MetalSlug.Vehicles
 
         public override bool TryGetType(Ability ability, out AbilityType type)
         {
-            if (_table.TryGetValue(ability, out var entry, out _))
+            if (_table.TryGetValue(ability, out var vehicles, out _))
             {
-                entry.Free();
+                vehicles.Free();
                 type = new AbilityType(_fullTypeFormat, _shortTypeFormat);
                 return true;
             }
