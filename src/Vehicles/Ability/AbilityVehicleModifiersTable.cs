@@ -56,20 +56,20 @@ namespace Rentetor.MetalSlug.Vehicles
             return false;
         }
 
-        public bool TryGetValue(Ability ability, out PoolableList<VehicleSheet> equippedVehicleSheet, out Modifiers modifiers)
+        public bool TryGetValue(Ability ability, out PoolableList<VehicleSheet> validVehicles, out Modifiers modifiers)
         {
             if (_entries.TryGetValue(ability, out var entry))
             {
                 if (entry.validVehicles != null)
                 {
-                    equippedVehicleSheet = PoolableList<VehicleSheet>.Pool();
-                    equippedVehicleSheet.List.AddRange(entry.validVehicles);
+                    validVehicles = PoolableList<VehicleSheet>.Pool();
+                    validVehicles.List.AddRange(entry.validVehicles);
                     modifiers = entry.modifiers;
                     return true;
                 }
             }
 
-            equippedVehicleSheet = null;
+            validVehicles = null;
             modifiers = null;
             return false;
         }
