@@ -8,7 +8,7 @@ namespace Rentetor.MetalSlug.Vehicles
     [CreateAssetMenu(fileName = "VehicleSpriteTable", menuName = "MetalSlug/Vehicles/VehicleSpriteTable")]
     public class VehicleSpriteTable : RentetorScriptableObject
     {
-        // Dicitionary setup
+        // Dictionary setup
         [Serializable] class VehicleSpriteRefPair : Pair<VehicleSheet, AssetReferenceAtlasedSprite> { }
         [Serializable] class SerializedVehicleSpriteRefDictionary : SerializedDictionary<VehicleSheet, AssetReferenceAtlasedSprite, VehicleSpriteRefPair> { }
 

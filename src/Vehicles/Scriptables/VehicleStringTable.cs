@@ -7,7 +7,7 @@ namespace Rentetor.MetalSlug.Vehicles
     [CreateAssetMenu(fileName = "VehicleStringTable", menuName = "MetalSlug/Vehicles/VehicleStringTable")]
     public class VehicleStringTable : RentetorScriptableObject
     {
-        // Dicitionary setup
+        // Dictionary setup
         [Serializable] class Text { [TextArea(4, 10), SerializeField] public string text = ""; }
         [Serializable] class VehicleTextPair : Pair<VehicleSheet, Text> { }
         [Serializable] class SerializedVehicleTextDictionary : SerializedDictionary<VehicleSheet, Text, VehicleTextPair> { }

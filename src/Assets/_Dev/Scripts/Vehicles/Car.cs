@@ -48,7 +48,7 @@ namespace Rentetor.MetalSlug.Vehicules
             {
                 if (layer.TryGetPrefix(key, out var prefix, out bool clean))
                 {
-                    //Aplly passenger meta-prefix
+                    //Apply passenger meta-prefix
                     var profilePrefix = string.Format(prefix, sheet.Prefix);
                     return Animate(layer.anim, profilePrefix, clean);
                 }
